@@ -246,18 +246,21 @@ namespace EnzimaSustratoProducto.Tests
 		{
 			Click("toolStripButtonShowGrid");
 			int[] tipo = Get<int[]>("Object");
+			Rectangle[] bounds = Get<Rectangle[]>("Bounds1");
+			Point[] v = Get<Point[]>("velocity");
+			float[] angulo = Get<float[]>("angle");
 			//solo el sustrato 0 y la enzima 10 quedan activos, quietos y con las caras enfrentadas
 			Func<float, int> probar = anguloEnzima =>
 			{
 				for (int k = 0; k < tipo.Length; k++)
 					if (k != 0 && k != 10) tipo[k] = 6;
-				Get<Rectangle[]>("Bounds1")[0] = new Rectangle(180, 180, 41, 41);
-				Get<Rectangle[]>("Bounds1")[10] = new Rectangle(189, 214, 23, 23);
-				Get<Point[]>("velocity")[0] = Point.Empty;
-				Get<Point[]>("velocity")[10] = Point.Empty;
+				bounds[0] = new Rectangle(180, 180, 41, 41);
+				bounds[10] = new Rectangle(189, 214, 23, 23);
+				v[0] = Point.Empty;
+				v[10] = Point.Empty;
 				//el sustrato gira -10 en su Update antes de compararse: queda en 90
-				Get<float[]>("angle")[0] = 100;
-				Get<float[]>("angle")[10] = anguloEnzima;
+				angulo[0] = 100;
+				angulo[10] = anguloEnzima;
 				Tick(1);
 				return tipo[0];
 			};
