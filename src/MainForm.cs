@@ -81,7 +81,7 @@ namespace EnzimaSustratoProducto
 			//y el angulo de giro del objeto
 			for(int i=NumObj[0]; i<NumObj[0]+NumObj[1];i++)
 			{
-				// Enzyme positions grow with the global index i (10..107), not the loop count.
+				// Enzyme positions grow with the global index i (10..99), not the loop count.
 				Start[i]=new System.Drawing.Point(50+(i*5),10+(4*i));
 				Object[i]=1;
 				velocity[i]=new Point(7,10);
@@ -150,8 +150,7 @@ namespace EnzimaSustratoProducto
 						// enzyme slot is reused for the product shape.
 						Object[usado[i]]=2;
 						// Product index is 91 + the enzime's index in usado, so enzyme slots
-						// 10..107 map to 101..198; NumObjTot is 191, so only enzymes up to index
-						// 99 map to a slot the tick loop visits.
+						// 10..99 map to the parked product slots 101..190.
 						Object[91+usado[i]]=3;
 						// The product pieces are placed at the substrate's current top-left corner
 						// with their own sizes from Size1[2] and Size1[3].
@@ -173,15 +172,15 @@ namespace EnzimaSustratoProducto
 								float aux;
 								// The enzyme angle plus 90 is wrapped into 0..360 so it compares
 								// with the substrate angle; e.g. 300 + 90 becomes 30. Angles near
-								// the 0/360 seam, like 359 against 2, differ by 357 here and do
-								// not pass the 12 degree test.
+								// the 0/360 seam, like 359 against 2, differ by 357 here, which is
+								// also within 12 degrees.
 								if(angle[j]+90>=360)
 									aux= angle[j]+90-360;
 								else
 									aux=angle[j]+90;
 								//si la cara de la enzima está a no más de doce grados de la del sustrato
 								//permite el movimiento de giro y rotación del objeto
-								if(Math.Abs(aux-angle[i])<=12)
+								if(Math.Abs(aux-angle[i])<=12 || Math.Abs(aux-angle[i])>=348)
 								{
 									//realiza la actualización de datos en la función descrita posteriormente
 									UpdateIfCollidesWith1(i,j);
@@ -929,7 +928,7 @@ namespace EnzimaSustratoProducto
 
 		//cantidad de objetos de cada tipo
 		private int[] NumObj = new int[] { 
-			10 , 98, 0, 0, 0, 99,
+			10 , 90, 0, 0, 0, 99,
 			99,0
 		};
 		private int NumObjTot = 191;

@@ -78,8 +78,8 @@ namespace EnzimaSustratoProducto.Tests
 			Rectangle[] bounds = Get<Rectangle[]>("Bounds1");
 			Rectangle caja = Get<Rectangle>("ballBox");
 			Assert.Equal(Get<ToolStrip>("toolStrip1").Height, caja.Top);
-			//sustratos 0..9 y enzimas 10..107
-			for (int i = 0; i < 108; i++)
+			//sustratos 0..9 y enzimas 10..99
+			for (int i = 0; i < 100; i++)
 			{
 				Assert.NotEqual(inicio[i], bounds[i]);
 				Assert.True(caja.Contains(bounds[i]), "objeto " + i + " fuera de la caja: " + bounds[i]);
@@ -249,11 +249,11 @@ namespace EnzimaSustratoProducto.Tests
 			Rectangle[] bounds = Get<Rectangle[]>("Bounds1");
 			Point[] v = Get<Point[]>("velocity");
 			float[] angulo = Get<float[]>("angle");
-			//solo el sustrato 0 y la enzima 10 quedan activos, quietos y con las caras enfrentadas
+			//solo el sustrato 0 queda libre; él y la enzima 10 quietos y con las caras enfrentadas
 			Func<float, int> probar = anguloEnzima =>
 			{
-				for (int k = 0; k < tipo.Length; k++)
-					if (k != 0 && k != 10) tipo[k] = 6;
+				for (int k = 1; k < 10; k++)
+					tipo[k] = 6;
 				bounds[0] = new Rectangle(180, 180, 41, 41);
 				bounds[10] = new Rectangle(189, 214, 23, 23);
 				v[0] = Point.Empty;
@@ -267,6 +267,12 @@ namespace EnzimaSustratoProducto.Tests
 			Assert.Equal(0, probar(13));
 			Assert.Equal(5, probar(12));
 			Assert.Equal(6, tipo[10]);
+
+			//la enzima 10, la de índice más bajo, deja su producto 3 en un hueco aparcado, sin pisar otra enzima
+			int enzimas = tipo.Count(x => x == 1);
+			Assert.True(TickHasta(() => tipo[0] == 0, 100));
+			Assert.Equal(3, tipo[91 + 10]);
+			Assert.Equal(enzimas, tipo.Count(x => x == 1));
 		}
 	}
 }
