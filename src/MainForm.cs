@@ -234,7 +234,6 @@ namespace EnzimaSustratoProducto
 				Brushes.Tomato, Brushes.Orange, Brushes.ForestGreen, Brushes.Yellow, Brushes.RoyalBlue, Brushes.MediumOrchid
 			};
 			Pen i2 = new Pen(Brushes.Red, 3);
-			Pen j2 = new Pen(Brushes.Red, 4);
 
 			//dimension de la silueta del objeto a dibujar en este caso un rectangulo veriable con el <i>
 			bounds3 = new Rectangle(-20, -20, 40, 40);
@@ -338,7 +337,6 @@ namespace EnzimaSustratoProducto
 
 
 			i2.Dispose();
-			j2.Dispose();
 		}
 
 		//dibujo del estado "2" del sustrato
@@ -421,24 +419,24 @@ namespace EnzimaSustratoProducto
 							 // Slow types (substrate and states 4 and 5) lose 3% of speed per hit
 							 // and are capped at MaxSpeed1; other types keep full speed capped at
 							 // MaxSpeed.
-							 velocity[i1]= Point.Round(Scale(Add(n2Component, u1Component),(float)0.97));
+							 velocity[i1]= Point.Round(Scale(Add(n2Component, u1Component),0.97f));
 							 ClipSpeed(MaxSpeed1, i1);
 						}
 						//se realiza el actualizado de valor para enzima (i1) y sustrato (j1) en caso de los bounce
 						else
 						{
-							 velocity[i1]= Point.Round(Scale(Add(n2Component, u1Component),(float)(1)));
+							 velocity[i1]= Point.Round(Scale(Add(n2Component, u1Component),1f));
 							 ClipSpeed(MaxSpeed, i1);
 						}
 
 						if(Object[j1]==0 || Object[j1]==5 || Object[j1]==4)
 						{
-							velocity[j1]= Point.Round(Scale(Add(n1Component, u2Component),(float)0.97));
+							velocity[j1]= Point.Round(Scale(Add(n1Component, u2Component),0.97f));
 							ClipSpeed(MaxSpeed1, j1);
 						}
 						else 
 						{
-							velocity[j1]= Point.Round(Scale(Add(n1Component, u2Component),(float)(1)));
+							velocity[j1]= Point.Round(Scale(Add(n1Component, u2Component),1f));
 							ClipSpeed(MaxSpeed, j1);
 						}
 					}
@@ -481,9 +479,9 @@ namespace EnzimaSustratoProducto
 			//calcula los centroides de las figuras que se quieren encontrar
 			Center1[i1] = new Point(Bounds1[i1].X+(Bounds1[i1].Width/2), Bounds1[i1].Y+(Bounds1[i1].Height/2));
 			Center1[j1] = new Point(Bounds1[j1].X+(Bounds1[j1].Width/2), Bounds1[j1].Y+(Bounds1[j1].Height/2));
-			//realiza un castiff que devuelve el angulo "8" en formato double y lo convierte a unidades radianes en un punto puntual
-			double angletest= Convert.ToDouble(angle[i1]*3.1415/180);
-			double angletest2= Convert.ToDouble(angle[j1]*3.1415/180);
+			//convierte el angulo "8" de cada figura a unidades radianes
+			double angletest= angle[i1]*3.1415/180;
+			double angletest2= angle[j1]*3.1415/180;
 
 			//realiza un movimiento circular para coordenadas x e y en el punto donde se haya orientado la figura en otro sentido
 			int wy = Convert.ToInt32((Math.Sin(angletest))*18);
@@ -593,7 +591,7 @@ namespace EnzimaSustratoProducto
 			{
 				// Enzymes speed up by 20% each tick, then are capped, so they settle near
 				// MaxSpeed; e.g. (7,10) becomes (8,12), then is clipped to length 13.
-				velocity[i7] = Point.Round(Scale(velocity[i7], (float)1.2));
+				velocity[i7] = Point.Round(Scale(velocity[i7], 1.2f));
 				ClipSpeed(MaxSpeed, i7);
 			}
 			
@@ -607,10 +605,9 @@ namespace EnzimaSustratoProducto
 			// Rounding after scaling can leave the length a little above max; e.g. (20,5) capped
 			// at 4 becomes (4,1), length about 4.12.
 			float speed = Length(velocity[i]);
-			int vel=max;
 			//controla que la velocidad no supere los valores dados de la magnitud del vector
-			if (speed > vel)
-				velocity[i] = Point.Round(Scale(velocity[i], vel / speed));
+			if (speed > max)
+				velocity[i] = Point.Round(Scale(velocity[i], max / speed));
 		}
 
 		//algebras y elementos matematicos con tratamiento de puntos
