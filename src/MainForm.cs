@@ -233,7 +233,7 @@ namespace EnzimaSustratoProducto
 				Brushes.Blue, Brushes.LawnGreen, Brushes.Red, Brushes.Green, Brushes.DeepSkyBlue, Brushes.Cyan, 
 				Brushes.Tomato, Brushes.Orange, Brushes.ForestGreen, Brushes.Yellow, Brushes.RoyalBlue, Brushes.MediumOrchid
 			};
-			Pen i2 = new Pen(Brushes.Red, 3);
+			Pen lapiz = new Pen(Brushes.Red, 3);
 
 			//dimension de la silueta del objeto a dibujar en este caso un rectangulo veriable con el <i>
 			bounds3 = new Rectangle(-20, -20, 40, 40);
@@ -270,7 +270,7 @@ namespace EnzimaSustratoProducto
 				//dibujar el triangulo en color dado y con la dimensión dada
 				g.FillPolygon(e[7], p);
 				//dibujar su mellita
-				g.DrawLine(i2, -6,-6, 6,-6);
+				g.DrawLine(lapiz, -6,-6, 6,-6);
 				g.ResetTransform();
 			}
 
@@ -336,17 +336,17 @@ namespace EnzimaSustratoProducto
 			}
 
 
-			i2.Dispose();
+			lapiz.Dispose();
 		}
 
 		//dibujo del estado "2" del sustrato
 		private void DrawFace(Graphics g)
 		{
-			Pen j2 = new Pen(Brushes.Red, 4);
+			Pen lapiz = new Pen(Brushes.Red, 4);
 			Point[] p = new Point[] { new Point(3, -8), new Point(20, -11), new Point(20, 11), new Point(3, 8)};
 			g.FillPolygon(Brushes.DarkBlue, p);
-			g.DrawLine(j2, 3, -8, 3, 8);
-			j2.Dispose();
+			g.DrawLine(lapiz, 3, -8, 3, 8);
+			lapiz.Dispose();
 		}
 
 		//dibujo de la cara del estado de transición final
@@ -361,11 +361,11 @@ namespace EnzimaSustratoProducto
 		//dibujo de la cara del sustrato unido a la enzima
 		private void DrawFace2(Graphics g)
 		{
-			Pen j2 = new Pen(Brushes.Red, 4);
+			Pen lapiz = new Pen(Brushes.Red, 4);
 			Point[] q = { new Point(3, -8), new Point(18, -11), new Point(18, 11), new Point(3, 8) };
 			g.FillPolygon(Brushes.Orange, q);
-			g.DrawLine(j2, 3, -8, 3, 8);
-			j2.Dispose();
+			g.DrawLine(lapiz, 3, -8, 3, 8);
+			lapiz.Dispose();
 		}
 
 		//realiza la actualizacón del movimiento de objetos bouncing de figuras que chocan con otros
@@ -532,71 +532,71 @@ namespace EnzimaSustratoProducto
 		}
 
 		//actualización de posición, ángulo y rebotes de un objeto
-		void Update(Control drawingControl, Rectangle region, int i7)
+		void Update(Control drawingControl, Rectangle region, int i)
 		{
 			//realiza la actualización de dibujo con el valor
-			drawingControl.Invalidate(Bounds1[i7]);
+			drawingControl.Invalidate(Bounds1[i]);
 			// Invalidating both the old and new bounds repaints the area the object left and the
 			// area it entered.
-			Bounds1[i7].Offset(velocity[i7]);
+			Bounds1[i].Offset(velocity[i]);
 			//realiza en el angulo "8" rotación de 10 grados como de costumbre
-			angle[i7]=angle[i7]-(10*giro);
-			if(angle[i7]>=360) angle[i7]=angle[i7]-360;
-			if(angle[i7]<=0) angle[i7]=angle[i7]+360;
+			angle[i]=angle[i]-(10*giro);
+			if(angle[i]>=360) angle[i]=angle[i]-360;
+			if(angle[i]<=0) angle[i]=angle[i]+360;
 
 			//actualizara los datos para "rebotes" si no se cumple que la posición de la figura es superior a la del area de trabajo
-			if (Bounds1[i7].Left <= region.Left)
+			if (Bounds1[i].Left <= region.Left)
 			{
 				// The object is clamped back inside before the velocity is reversed, so it cannot
 				// stay past the wall and flip again next tick.
-				Bounds1[i7].X = region.Left;
-				velocity[i7].X = -velocity[i7].X;
+				Bounds1[i].X = region.Left;
+				velocity[i].X = -velocity[i].X;
 				//realiza en el angulo "8" rotación de 10 grados como de costumbre
-				angle[i7]=angle[i7]+(10*giro);
-				if(angle[i7]>=360) angle[i7]=angle[i7]-360;
-				if(angle[i7]<=0) angle[i7]=angle[i7]+360;
+				angle[i]=angle[i]+(10*giro);
+				if(angle[i]>=360) angle[i]=angle[i]-360;
+				if(angle[i]<=0) angle[i]=angle[i]+360;
 			}
 			//actualizara los datos para "rebotes" si no se cumple que la posición de la figura es menor a la del area de trabajo
-			else if (Bounds1[i7].Right >= region.Right)
+			else if (Bounds1[i].Right >= region.Right)
 			{
-				Bounds1[i7].X = region.Right - Bounds1[i7].Width;
-				velocity[i7].X = -velocity[i7].X;
+				Bounds1[i].X = region.Right - Bounds1[i].Width;
+				velocity[i].X = -velocity[i].X;
 				//realiza en el angulo "8" rotación de 10 grados como de costumbre
-				angle[i7]=angle[i7]+(10*giro);
-				if(angle[i7]>=360) angle[i7]=angle[i7]-360;
-				if(angle[i7]<=0) angle[i7]=angle[i7]+360;
+				angle[i]=angle[i]+(10*giro);
+				if(angle[i]>=360) angle[i]=angle[i]-360;
+				if(angle[i]<=0) angle[i]=angle[i]+360;
 			}
 			//actualizara los datos para "rebotes" si no se cumple que la posición de la figura es superior a la del area de trabajo
-			if (Bounds1[i7].Top <= region.Top)
+			if (Bounds1[i].Top <= region.Top)
 			{
-				Bounds1[i7].Y = region.Top;
-				velocity[i7].Y = -velocity[i7].Y;
+				Bounds1[i].Y = region.Top;
+				velocity[i].Y = -velocity[i].Y;
 				//realiza en el angulo "8" rotación de 10 grados como de costumbre
-				angle[i7]=angle[i7]-(10*giro);
-				if(angle[i7]>=360) angle[i7]=angle[i7]-360;
-				if(angle[i7]<=0) angle[i7]=angle[i7]+360;
+				angle[i]=angle[i]-(10*giro);
+				if(angle[i]>=360) angle[i]=angle[i]-360;
+				if(angle[i]<=0) angle[i]=angle[i]+360;
 			}
 			//actualizara los datos para "rebotes" si no se cumple que la posición de la figura es menor a la del area de trabajo
-			else if (Bounds1[i7].Bottom >= region.Bottom)
+			else if (Bounds1[i].Bottom >= region.Bottom)
 			{
-				Bounds1[i7].Y = region.Bottom - Bounds1[i7].Height;
-				velocity[i7].Y = -velocity[i7].Y;
+				Bounds1[i].Y = region.Bottom - Bounds1[i].Height;
+				velocity[i].Y = -velocity[i].Y;
 				//realiza en el angulo "8" rotación de 10 grados como de costumbre
-				angle[i7]=angle[i7]+(10*giro);
-				if(angle[i7]>=360) angle[i7]=angle[i7]-360;
-				if(angle[i7]<=0) angle[i7]=angle[i7]+360;
+				angle[i]=angle[i]+(10*giro);
+				if(angle[i]>=360) angle[i]=angle[i]-360;
+				if(angle[i]<=0) angle[i]=angle[i]+360;
 			}
 			//acelera las enzimas y limita su velocidad a la maxima general
-			if(Object[i7]==1)
+			if(Object[i]==1)
 			{
 				// Enzymes speed up by 20% each tick, then are capped, so they settle near
 				// MaxSpeed; e.g. (7,10) becomes (8,12), then is clipped to length 13.
-				velocity[i7] = Point.Round(Scale(velocity[i7], 1.2f));
-				ClipSpeed(MaxSpeed, i7);
+				velocity[i] = Point.Round(Scale(velocity[i], 1.2f));
+				ClipSpeed(MaxSpeed, i);
 			}
 			
 			//realiza la actualización del movimiento
-			drawingControl.Invalidate(Bounds1[i7]);
+			drawingControl.Invalidate(Bounds1[i]);
 		}
 
 		//realiza un controlador de puntos ligado a la magnitud del vector velocidad
