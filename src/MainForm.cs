@@ -697,14 +697,14 @@ namespace EnzimaSustratoProducto
 			}
 		}
 
-		void toolStripButtonShowGrid_Click(object sender, EventArgs e)
+		void toolStripButtonReaccion_Click(object sender, EventArgs e)
 		{
 			// Checked means reaction off; turning it on appends the start time and the area height
 			// and width to the log.
-			if(toolStripButtonShowGrid.Checked)
+			if(toolStripButtonReaccion.Checked)
 			{
-				toolStripButtonShowGrid.Checked = false;
-				toolStripButtonShowGrid.Text = "no REACCION";
+				toolStripButtonReaccion.Checked = false;
+				toolStripButtonReaccion.Text = "no REACCION";
 				//comienza la reacción
 				reaccion = true;
 				StreamWriter sw;
@@ -722,8 +722,8 @@ namespace EnzimaSustratoProducto
 			}
 			else
 			{
-				toolStripButtonShowGrid.Checked = true;
-				toolStripButtonShowGrid.Text = "REACCION";
+				toolStripButtonReaccion.Checked = true;
+				toolStripButtonReaccion.Text = "REACCION";
 				reaccion = false;
 			}
 
@@ -748,14 +748,14 @@ namespace EnzimaSustratoProducto
 			this.toolStripButtonRestart = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolStripButtonPause = new System.Windows.Forms.ToolStripButton();
-			this.toolStripButtonShowGrid = new System.Windows.Forms.ToolStripButton();
+			this.toolStripButtonReaccion = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
 			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.restartToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.pauseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.hideGridToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.reaccionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.numberToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStrip1.SuspendLayout();
 			this.contextMenuStrip1.SuspendLayout();
@@ -788,7 +788,7 @@ namespace EnzimaSustratoProducto
             this.toolStripButtonRestart,
             this.toolStripSeparator2,
             this.toolStripButtonPause,
-            this.toolStripButtonShowGrid,
+            this.toolStripButtonReaccion,
             this.toolStripSeparator3,
             this.toolStripLabel1});
 			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
@@ -824,17 +824,17 @@ namespace EnzimaSustratoProducto
 			this.toolStripButtonPause.ToolTipText = "";
 			this.toolStripButtonPause.Click += new System.EventHandler(this.toolStripButtonPause_Click);
 			// 
-			// toolStripButtonShowGrid
+			// toolStripButtonReaccion
 			// 
-			this.toolStripButtonShowGrid.Checked = true;
-			this.toolStripButtonShowGrid.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.toolStripButtonShowGrid.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.toolStripButtonShowGrid.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolStripButtonShowGrid.Name = "toolStripButtonShowGrid";
-			this.toolStripButtonShowGrid.Size = new System.Drawing.Size(54, 22);
-			this.toolStripButtonShowGrid.Text = "REACCION";
-			this.toolStripButtonShowGrid.ToolTipText = "";
-			this.toolStripButtonShowGrid.Click += new System.EventHandler(this.toolStripButtonShowGrid_Click);
+			this.toolStripButtonReaccion.Checked = true;
+			this.toolStripButtonReaccion.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.toolStripButtonReaccion.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+			this.toolStripButtonReaccion.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.toolStripButtonReaccion.Name = "toolStripButtonReaccion";
+			this.toolStripButtonReaccion.Size = new System.Drawing.Size(54, 22);
+			this.toolStripButtonReaccion.Text = "REACCION";
+			this.toolStripButtonReaccion.ToolTipText = "";
+			this.toolStripButtonReaccion.Click += new System.EventHandler(this.toolStripButtonReaccion_Click);
 			// 
 			// toolStripSeparator3
 			// 
@@ -854,7 +854,7 @@ namespace EnzimaSustratoProducto
             this.toolStripMenuItem1,
             this.restartToolStripMenuItem,
             this.pauseToolStripMenuItem,
-            this.hideGridToolStripMenuItem,
+            this.reaccionToolStripMenuItem,
             this.numberToolStripMenuItem});
 			this.contextMenuStrip1.Name = "contextMenuStrip1";
 			this.contextMenuStrip1.Size = new System.Drawing.Size(165, 114);
@@ -883,15 +883,15 @@ namespace EnzimaSustratoProducto
 			this.pauseToolStripMenuItem.Text = "Pausa";
 			this.pauseToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonPause_Click);
 			// 
-			// hideGridToolStripMenuItem
+			// reaccionToolStripMenuItem
 			// 
-			this.hideGridToolStripMenuItem.Checked = true;
-			this.hideGridToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.hideGridToolStripMenuItem.Name = "hideGridToolStripMenuItem";
-			this.hideGridToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.H)));
-			this.hideGridToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
-			this.hideGridToolStripMenuItem.Text = "no REACCION";
-			this.hideGridToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonShowGrid_Click);
+			this.reaccionToolStripMenuItem.Checked = true;
+			this.reaccionToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.reaccionToolStripMenuItem.Name = "reaccionToolStripMenuItem";
+			this.reaccionToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.H)));
+			this.reaccionToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
+			this.reaccionToolStripMenuItem.Text = "no REACCION";
+			this.reaccionToolStripMenuItem.Click += new System.EventHandler(this.toolStripButtonReaccion_Click);
 			// 
 			// numberToolStripMenuItem
 			// 
@@ -976,14 +976,14 @@ namespace EnzimaSustratoProducto
 		private System.Windows.Forms.ToolStripButton toolStripButtonRestart;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.ToolStripButton toolStripButtonPause;
-		private System.Windows.Forms.ToolStripButton toolStripButtonShowGrid;
+		private System.Windows.Forms.ToolStripButton toolStripButtonReaccion;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 		private System.Windows.Forms.ToolStripLabel toolStripLabel1;
 		private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
 		private System.Windows.Forms.ToolStripMenuItem restartToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem pauseToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem hideGridToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem reaccionToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem numberToolStripMenuItem;
 		private IContainer components = null;
 

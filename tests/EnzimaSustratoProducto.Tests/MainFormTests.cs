@@ -103,7 +103,7 @@ namespace EnzimaSustratoProducto.Tests
 			int[] tipos = (int[])Get<int[]>("Object").Clone();
 			Rectangle[] bounds = (Rectangle[])Get<Rectangle[]>("Bounds1").Clone();
 			Point[] velocidades = (Point[])Get<Point[]>("velocity").Clone();
-			Click("toolStripButtonShowGrid");
+			Click("toolStripButtonReaccion");
 			Assert.True(TickHasta(() => Get<int[]>("Object").Contains(2), 3000), "no se formó producto");
 
 			Click("toolStripButtonRestart");
@@ -132,7 +132,7 @@ namespace EnzimaSustratoProducto.Tests
 		[Fact]
 		public void Reaccion_RegistraUneYDaProductos()
 		{
-			Click("toolStripButtonShowGrid");
+			Click("toolStripButtonReaccion");
 			Rectangle caja = Get<Rectangle>("ballBox");
 			string[] log = File.ReadAllLines("TiemposReaccion.txt");
 			Assert.StartsWith("------------------------Comienza la reaccion el ", log[0]);
@@ -156,8 +156,8 @@ namespace EnzimaSustratoProducto.Tests
 			Assert.Equal(3, tipo[91 + e]);
 
 			//un segundo click apaga la reacción y ya nada se une
-			Click("toolStripButtonShowGrid");
-			Assert.Equal("REACCION", Get<ToolStripButton>("toolStripButtonShowGrid").Text);
+			Click("toolStripButtonReaccion");
+			Assert.Equal("REACCION", Get<ToolStripButton>("toolStripButtonReaccion").Text);
 			int uniones = Uniones();
 			Tick(1000);
 			Assert.Equal(uniones, Uniones());
@@ -244,7 +244,7 @@ namespace EnzimaSustratoProducto.Tests
 		[Fact]
 		public void Union_SoloConLasCarasADoceGradosOMenos()
 		{
-			Click("toolStripButtonShowGrid");
+			Click("toolStripButtonReaccion");
 			int[] tipo = Get<int[]>("Object");
 			Rectangle[] bounds = Get<Rectangle[]>("Bounds1");
 			Point[] v = Get<Point[]>("velocity");
